@@ -57,6 +57,7 @@ namespace ZenbeRo
             FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             try { element = XamlReader.Load(stream);} catch (Exception ex)
             {
+                stream.Close();
                 MessageBox.Show("Could not load " + fileName + " file\n\r" + ex.Message, "Could not load the file");
                 Shutdown(); return;
             }
